@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class ObjectParent : MonoBehaviour
+{
+    public List<Object> Childs;
+}

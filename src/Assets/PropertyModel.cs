@@ -1,0 +1,5 @@
+public class PropertyModel
+{
+    public string Name { get; set; }
+    public bool Ilegal { get; set; }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class CustomerSpeechCloseAction : ActionBase
+{
+    
+    CustomerSpeech customerSpeech;
+
+    float control;
+    public override void StartAction(){
+        customerSpeech = actionManager.CustomerSpeech.GetComponent<CustomerSpeech>();
+        customerSpeech.Close();
+        control = 1;
+    }
+
+    public override void Update(float deltaTime){
+        control -= deltaTime;
+        if(customerSpeech.IsCloseEnd() && control <= 0 ){
+            actionManager.NextAction();
+        }
+    }
+}
