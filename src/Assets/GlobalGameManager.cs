@@ -37,7 +37,6 @@ public class GlobalGameManager : MonoBehaviour
     {
         Day = 0;
         Savings = 0;
-        StartDay();
     }
 
     public void StartDay()
