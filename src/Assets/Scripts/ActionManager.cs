@@ -20,7 +20,7 @@ public class ActionManager : MonoBehaviour
 
     MasterData masterData;
 
-    float actionDelay;
+    float actionDelay = -2;
 
     float startCount;
 
