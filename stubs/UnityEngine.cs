@@ -141,7 +141,7 @@ namespace UnityEngine
         }
 
         // In the scene, active with all its parents and not a prefab.
-        public bool Live
+        internal bool Live
         {
             get { return activeSelf && !prefab && (transform.parent == null || transform.parent.gameObject.Live); }
         }
