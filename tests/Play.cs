@@ -47,13 +47,11 @@ public static class Play
     }
 
     // The game puts the object on the counter and the player drags it onto the shelf at x.
-    public static Object Shelve(ActionManager manager, ObjectModel model, float x)
+    public static void Shelve(ActionManager manager, ObjectModel model, float x)
     {
         manager.WindowSurface.CreateObject(model);
         Example.Run("wait 0.1");
-        var o = manager.WindowSurface.GetObjectList().Single();
-        Drag(o, x, -3.5f);
-        return o;
+        Drag(manager.WindowSurface.GetObjectList().Single(), x, -3.5f);
     }
 
     // Waits for a drop-off customer's objects and drags each onto the first shelf.
