@@ -246,7 +246,7 @@ namespace UnityEngine
         // The enabled colliders of the scene under a point, the front-most (lowest z) first.
         internal static IEnumerable<BoxCollider2D> At(Vector2 point)
         {
-            return GameObject.all.Where(g => g.Live).SelectMany(g => g.components).OfType<BoxCollider2D>()
+            return Host.Live<BoxCollider2D>()
                 .Where(c => c.enabled && Mathf.Abs(point.x - c.transform.position.x) <= c.size.x / 2 && Mathf.Abs(point.y - c.transform.position.y) <= c.size.y / 2)
                 .OrderBy(c => c.transform.position.z).ToList();
         }
