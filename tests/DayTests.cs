@@ -22,6 +22,13 @@ public class DayTests
         Play.Until(() => manager.Customer.transform.position.x > 4.8f);
         Assert.Equal(1, GlobalGameManager.Instance.CurrentDayGetObject);
         Assert.Contains("customer voice", string.Join(" ", Host.Sounds));
+        // Of two objects dropped on one spot, the last one lies on top and is picked up first.
+        var all = MasterData.ObjectData.GetAll();
+        Play.Shelve(manager, all[8], 0);
+        Play.Shelve(manager, all[16], 0);
+        var top = manager.ObjectParent.Childs[0];
+        Example.Run("drag 0 -3.5 5.5 -3.5");
+        Assert.Equal(5.5f, top.transform.position.x, 0.01);
     }
 
     [Fact]

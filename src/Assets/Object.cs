@@ -27,7 +27,7 @@ public class Object : MonoBehaviour
 
     private Shelf currentShelf;
 
-    private int z;
+    private float z;
 
 
     // Start is called before the first frame update
@@ -82,7 +82,7 @@ public class Object : MonoBehaviour
     {
         ObjectParent parentScript = transform.parent.gameObject.GetComponent<ObjectParent>();
 
-        z = (-parentScript.Childs.Count + parentScript.Childs.FindIndex(x => x == this)) / 100;
+        z = (-parentScript.Childs.Count + parentScript.Childs.FindIndex(x => x == this)) / 100f;
         transform.position = new Vector3(transform.position.x, transform.position.y, z);
 
         if (incorrectPosition)
