@@ -16,9 +16,9 @@ public class DayTests
         Example.Run("wait 1");
         Assert.Equal(start.x, first.transform.position.x, 0.01);
         Assert.Equal(start.y, first.transform.position.y, 0.01);
-        Assert.Same(manager.WindowSurface, first.GetCurrentSelf());
+        Assert.Same(manager.WindowSurface, first.GetCurrentShelf());
         var objects = Play.ShelveAll(manager);
-        Assert.All(objects, o => Assert.Equal(-5.5f, o.GetCurrentSelf().transform.position.x));
+        Assert.All(objects, o => Assert.Equal(-5.5f, o.GetCurrentShelf().transform.position.x));
         Play.Until(() => manager.Customer.transform.position.x > 4.8f);
         Assert.Equal(1, GlobalGameManager.Instance.CurrentDayGetObject);
         Assert.Contains("customer voice", string.Join(" ", Host.Sounds));

@@ -107,12 +107,12 @@ public class Object : MonoBehaviour
         Shadow.transform.localScale = new Vector3(fsize, fsize, Shadow.transform.localScale.z);
     }
 
-    public void SetCurrentSelf(Shelf shelf)
+    public void SetCurrentShelf(Shelf shelf)
     {
         currentShelf = shelf;
     }
 
-    public Shelf GetCurrentSelf()
+    public Shelf GetCurrentShelf()
     {
         return currentShelf;
     }

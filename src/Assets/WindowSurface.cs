@@ -19,7 +19,7 @@ public class WindowSurface : Shelf
         var pscript = o.GetComponent<Object>();
         pscript.ObjectModel = data;
         o.transform.parent = ObjectParent.transform;
-        pscript.SetCurrentSelf(this);
+        pscript.SetCurrentShelf(this);
         AddObject(pscript);
     }
 

@@ -111,7 +111,7 @@ public class ActionManager : MonoBehaviour
 
                 foreach (var x in ObjectParent.Childs.FindAll(x => x.ObjectModel.PropertyList.FirstOrDefault(prop => prop.Ilegal) != null).Distinct())
                 {
-                    if(!x.GetCurrentSelf().IlegalShelf){
+                    if(!x.GetCurrentShelf().IlegalShelf){
                         GlobalGameManager.Instance.IItemMissplacedIncidence++;
                         GlobalGameManager.Instance.CurrentDayIncidences.Add("Illegal object outside the illegal shelf, "+x.ObjectModel.Name);
                     }
